@@ -13,7 +13,7 @@ public class ButtonRotate : MonoBehaviour
 		// starts.
 		float rotationValue1=rotationValue*-1f;
 		gameObject.transform.Rotate(new Vector3(0,0,rotationValue1));
-        iTween.RotateTo(gameObject ,iTween.Hash("x",rotationValue,"time",time,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
+        iTween.RotateTo(gameObject ,iTween.Hash("z",rotationValue,"time",time,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 	
 	}
 	

@@ -63,8 +63,9 @@ public class Drag : MonoBehaviour
                         {
                             GameManager.Instance.i_shoppinItemCount++;
                             iTween.MoveTo( gameObject, iTween.Hash("x", -1.819353f, "y", -3.227543f, "time", 0.5f, "easetype", iTween.EaseType.linear));
-                            // Removing this component ends further dragging, so each item is
-                            // counted only once.
+                            // Removing this component ends the drag here, so each item is
+                            // counted only once; end it as a mouse-up would.
+                            OnMouseUp();
                             Destroy (gameObject.GetComponent< Drag >());
 
                             Debug.Log( GameManager.Instance.i_shoppinItemCount );

@@ -33,7 +33,7 @@ public class GameTests
 		Assert.Equal(20f, GameObject.Find("TabToEat").transform.eulerAngles.z);
 		Program.Wait(0.5f);
 		Assert.Equal(-20f, GameObject.Find("NextBtn").transform.eulerAngles.z, 0.01f);
-		Assert.Equal(-20f, GameObject.Find("TabToEat").transform.eulerAngles.x, 0.01f);
+		Assert.Equal(-20f, GameObject.Find("TabToEat").transform.eulerAngles.z, 0.01f);
 		Program.Wait(0.5f);
 		Assert.Equal(20f, GameObject.Find("NextBtn").transform.eulerAngles.z, 0.01f);
 	}
@@ -68,6 +68,7 @@ public class GameTests
 		Mouse(-2, -3);
 		Send("Item1", "OnMouseDrag");
 		Assert.Equal(count + 1, GameManager.Instance.i_shoppinItemCount);
+		Assert.True(Screen.showCursor);
 		Program.Wait(1);
 		Mouse(0, 0);
 		Send("Item1", "OnMouseDrag");
