@@ -11,8 +11,7 @@ public class ButtonRotate : MonoBehaviour
 	{
 		// Pre-tilts by the negated value, so the default -20 gives +20, before the ping-pong
 		// starts.
-		float rotationValue1=rotationValue*-1f;
-		gameObject.transform.Rotate(new Vector3(0,0,rotationValue1));
+		gameObject.transform.Rotate(new Vector3(0,0,-rotationValue));
         iTween.RotateTo(gameObject ,iTween.Hash("z",rotationValue,"time",time,"looptype",iTween.LoopType.pingPong,"easetype",iTween.EaseType.linear));
 	
 	}

@@ -10,8 +10,7 @@ public class ButtonRotation : MonoBehaviour {
 
 		// Start tilted the opposite way (+20 by default) so the ping-pong swings evenly between
 		// both angles.
-		float rotation = rotationValue * -1;
-		gameObject.transform.Rotate ( new Vector3 ( 0, 0, rotation ) );
+		gameObject.transform.Rotate ( new Vector3 ( 0, 0, -rotationValue ) );
 
 		iTween.RotateTo( gameObject, iTween.Hash("z", rotationValue, "time", time, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear));
 
